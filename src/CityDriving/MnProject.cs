@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace soltaLix.CityDriving {
+public class MnProject : Singleton<MnProject> {
+
+    //SetUp
+    public GameObject audioSourceEffect;
+
+}
+}
