@@ -1,0 +1,11 @@
+using System;
+using UnityEngine.Events;
+
+namespace soltaLix.xEvent {
+
+	[Serializable]
+	public class EventInt : UnityEvent<int> {
+
+	}
+
+}
