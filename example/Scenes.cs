@@ -323,8 +323,8 @@ namespace Example {
 			areaPark	=	Bay(mission[1]);
 			Bay(mission[0]);
 
-			// Route: a GPS trigger, then a wait zone.
-			Transform[]	points	=	Gps(mission[2], new Vector3(0, 0, 50), new Vector3(0, 0, 100));
+			// Route: a GPS trigger, a wait zone, then the way on.
+			Transform[]	points	=	Gps(mission[2], new Vector3(0, 0, 50), new Vector3(0, 0, 100), new Vector3(0, 0, 150));
 			points[0].gameObject.tag	=	"triggerGPS";
 			triggerGps	=	Trigger(points[0].gameObject);
 			areaWait	=	points[1].gameObject.AddComponent<AreaWait>();

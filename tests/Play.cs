@@ -31,8 +31,9 @@ namespace Tests {
 		}
 
 		/// <summary>Drives mission index (-1: free drive), through the garage when it asks for it.</summary>
-		protected DrivingScene Drive(int index) {
+		protected DrivingScene Drive(int index, Action setup = null) {
 			Menu();
+			setup?.Invoke();
 			if (index < 0) {
 				Host.menu.freeMode.ButtonSelect();
 			} else {

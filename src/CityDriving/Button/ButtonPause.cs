@@ -9,7 +9,7 @@ public class ButtonPause : MonoBehaviour, IPointerClickHandler {
     //+++++++++++++++++++++++++++++++++++++++++++++++++
 
     public void OnPointerClick(PointerEventData eventData) {
-
+        MnTime.isPaused = !MnTime.isPaused;
     }
 }
 }
