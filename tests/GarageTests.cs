@@ -31,6 +31,10 @@ namespace Tests {
 			Assert.Equal("500$", garage.mnGarage.textPrice.text);
 			Assert.Equal(0, Save.player.LastBody);
 
+			garage.indexBody.IndexAdd(-1);
+			garage.indexBody.IndexAdd(-1);
+			Host.Frames(1);
+			Assert.Equal("Sport", Preview<AssetBody>().assetName);
 			garage.indexBody.IndexAdd(1);
 			Host.Frames(1);
 			Assert.Equal("Hatch", Preview<AssetBody>().assetName);
@@ -40,8 +44,13 @@ namespace Tests {
 
 		[Fact]
 		public void Job10_BuyBody_TakesPriceAndMakesItCurrent() {
-			GarageScene garage = Garage(600);
+			GarageScene garage = Garage(400);
 			garage.indexBody.IndexAdd(1);
+			garage.mnGarage.OnButtonBuy();
+			Assert.Equal(400, Save.player.Cash);
+			Assert.False(Save.asset.body[1].owned);
+
+			Save.player.Cash = 600;
 			garage.mnGarage.OnButtonBuy();
 			Assert.Equal(100, Save.player.Cash);
 			Assert.True(Save.asset.body[1].owned);
