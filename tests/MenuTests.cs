@@ -38,6 +38,7 @@ namespace Tests {
 			MenuScene menu = Menu();
 			Assert.Equal("Parking", menu.missions[1].textHeader.text);
 			Assert.True(menu.missions[1].refScore.activeSelf);
+			Assert.False(menu.missions[1].refLock.activeSelf);
 			Assert.True(menu.missions[2].refLock.activeSelf);
 
 			menu.missions[1].ButtonSelect();
