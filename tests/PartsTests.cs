@@ -64,6 +64,86 @@ namespace Tests {
 			Assert.Equal(new[] { 8, 3, 0, 2 }, heights);
 		}
 
+		static T Tween<T>(System.Type part = null) where T : TweenBase {
+			GameObject go = new GameObject(typeof(T).Name);
+			go.SetActive(false);
+			if (part != null) go.AddComponent(part);
+			T tween = go.AddComponent<T>();
+			tween.canWork = true;
+			go.SetActive(true);
+			return tween;
+		}
+
+		[Fact]
+		public void Tweens_EachMapsRatioToItsProperty() {
+			Host.Boot();
+			var mixer = Tween<TweenAudioMixerFloat>();
+			mixer.key = "music"; mixer.from = -80;
+			mixer.SetBaseRatio(0.5f);
+			mixer.SetTarget(10);
+			Assert.Equal(new[] { -40f, 10f }, new[] { mixer.from, mixer.to });
+			var volume = Tween<TweenAudioVolume>(typeof(AudioSource));
+			volume.to = 1;
+			volume.SetBaseRatio(0.25f);
+			Assert.Equal(0.25f, volume.GetComponent<AudioSource>().volume);
+			var alpha = Tween<TweenCanvasAlpha>(typeof(CanvasGroup));
+			alpha.SetBaseRatio(1);
+			Assert.Equal(0, alpha.GetComponent<CanvasGroup>().alpha);
+			var color = Tween<TweenGraphicColor>(typeof(UnityEngine.UI.Image));
+			color.to = Color.red; color.from = Color.red;
+			color.SetBaseRatio(0.5f);
+			Assert.Equal(Color.red, color.GetComponent<UnityEngine.UI.Graphic>().color);
+			var raycast = Tween<TweenGraphicRaycast>(typeof(UnityEngine.UI.Text));
+			raycast.threshold = 0.5f;
+			raycast.SetBaseRatio(0.5f);
+			Assert.False(raycast.GetComponent<UnityEngine.UI.Text>().raycastTarget);
+			var sprite = Tween<TweenRendererSpriteColor>(typeof(SpriteRenderer));
+			sprite.to = Color.black; sprite.from = Color.black;
+			sprite.SetBaseRatio(0.3f);
+			Assert.Equal(Color.black, sprite.GetComponent<SpriteRenderer>().color);
+			var material = Tween<TweenMaterialColor>();
+			material.material = new Material(); material.propertyName = "_Tint"; material.to = Color.white;
+			material.SetBaseRatio(0.5f);
+			Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 0.5f), material.material.GetColor("_Tint"));
+			var shown = Tween<TweenGameObject>();
+			shown.threshold = 0.5f;
+			shown.SetBaseRatio(0.5f);
+			Assert.False(shown.gameObject.activeSelf);
+
+			var euler = Tween<TweenLocalEuler>();
+			euler.to = new Vector3(0, 90, 0);
+			euler.SetBaseRatio(0.5f);
+			Assert.Equal(45, euler.transform.localEulerAngles.y, 3);
+			var add = Tween<TweenLocalEulerAdd>();
+			add.max = new Vector3(0, 0, 20);
+			add.SetBaseRatio(0.5f);
+			add.SetBaseRatio(0.5f);
+			Assert.Equal(20, add.transform.localEulerAngles.z, 3);
+			var scale = Tween<TweenLocalScale>();
+			scale.to = new Vector3(3, 3, 3);
+			scale.SetBaseRatio(0.5f);
+			Assert.Equal(new Vector3(2, 2, 2), scale.transform.localScale);
+
+			Transform a = new GameObject("a").transform, b = new GameObject("b").transform;
+			b.position = new Vector3(0, 0, 10);
+			var move = Tween<TweenTransform>();
+			move.from = a; move.to = b;
+			move.SetBaseRatio(0.5f);
+			Assert.Equal(new Vector3(0, 0, 5), move.transform.position);
+			var moveTo = Tween<TweenTransformTo>();
+			moveTo.to = b;
+			moveTo.SetBaseRatio(0.5f);
+			moveTo.SetBaseRatio(0.5f);
+			Assert.Equal(new Vector3(0, 0, 7.5f), moveTo.transform.position);
+			var parent = Tween<TweenSetParent>();
+			parent.to = b;
+			parent.SetBaseRatio(0.9f);
+			Assert.Null(parent.transform.parent);
+			parent.SetBaseRatio(1);
+			Assert.Same(b, parent.transform.parent);
+			Assert.Equal(b.position, parent.transform.position);
+		}
+
 		[Fact]
 		public void Job31_TrafficCar_EasesMovesSpinsAndIsPushed() {
 			DrivingScene d = Drive(-1);
