@@ -16,7 +16,6 @@ namespace Example {
 
 	public static partial class Host {
 
-		public static GameObject	managers;
 		public static Transform		prefabs;
 		public static MenuScene		menu;
 		public static GarageScene	garage;
@@ -35,7 +34,7 @@ namespace Example {
 			Object.DontDestroyOnLoad(prefabRoot);
 			prefabs	=	prefabRoot.transform;
 
-			managers	=	new GameObject("Managers");
+			GameObject	managers	=	new GameObject("Managers");
 			managers.SetActive(false);
 			Object.DontDestroyOnLoad(managers);
 

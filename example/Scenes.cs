@@ -364,9 +364,10 @@ namespace Example {
 			bay.colorArea		=	new[] { Color.white, Color.green };
 			Trigger(bay.gameObject).size	=	new Vector3(3, 2, 5);
 
-			wall	=	Child("wall", points[0], new Vector3(0, 0, 4)).AddComponent<BoxCollider>();
-			wall.gameObject.layer	=	8;
-			wall.GetComponent<BoxCollider>().size	=	new Vector3(4, 2, 0.5f);
+			BoxCollider	box	=	Child("wall", points[0], new Vector3(0, 0, 4)).AddComponent<BoxCollider>();
+			box.gameObject.layer	=	8;
+			box.size	=	new Vector3(4, 2, 0.5f);
+			wall	=	box;
 			return bay;
 
 		}

@@ -1,5 +1,6 @@
 // Test helpers: start the game through the example's host and reach a screen as the player would.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using Example;
@@ -50,12 +51,19 @@ namespace Tests {
 
 		protected RCC_CarControllerV3 Car => Host.driving.mnAvatar.controller;
 
+		/// <summary>The car's colliders with this name.</summary>
+		protected List<Collider> CarColliders(string name) {
+			var colliders = new List<Collider>();
+			foreach (Transform child in Host.driving.mnAvatar.refBody.GetComponentsInChildren<Transform>(true)) {
+				if (child.name == name) colliders.Add(child.GetComponent<Collider>());
+			}
+			return colliders;
+		}
+
 		/// <summary>The physics engine's messages for each collider of the car with this name.</summary>
 		protected void CarTrigger(string message, string name, Collider other) {
-			foreach (Transform child in Host.driving.mnAvatar.refBody.GetComponentsInChildren<Transform>(true)) {
-				if (child.name == name) {
-					Host.Trigger(message, other, child.GetComponent<Collider>());
-				}
+			foreach (Collider collider in CarColliders(name)) {
+				Host.Trigger(message, other, collider);
 			}
 		}
 

@@ -142,10 +142,7 @@ namespace Tests {
 			Car.speed = 5;
 			CarTrigger("OnTriggerExit", "triggerPark", bay);
 			Assert.Equal(0, d.areaPark.countTrigger);
-			var parks = new List<Collider>();
-			foreach (Transform child in d.mnAvatar.refBody.GetComponentsInChildren<Transform>(true)) {
-				if (child.name == "triggerPark") parks.Add(child.GetComponent<Collider>());
-			}
+			List<Collider> parks = CarColliders("triggerPark");
 			for (int i = 0; i < 3; i++) Host.Trigger("OnTriggerEnter", bay, parks[i]);
 			Car.speed = 0;
 			Host.Frames(2);
