@@ -81,12 +81,14 @@ namespace Example {
 		//Player and physics ==================
 
 		/// <summary>
-		/// A click as the EventSystem sends it: OnPointerClick on each click handler of the object.
+		/// A click as the EventSystem sends it: OnPointerClick on each enabled click handler of the
+		/// object, when it is active in the hierarchy.
 		/// </summary>
 		public static void Click(Component target) {
 
+			if (!target.gameObject.activeInHierarchy) return;
 			foreach (IPointerClickHandler handler in target.GetComponents<IPointerClickHandler>()) {
-				handler.OnPointerClick(new PointerEventData(null));
+				if (((Behaviour)handler).enabled) handler.OnPointerClick(new PointerEventData(null));
 			}
 
 		}
@@ -265,8 +267,8 @@ namespace Example {
 		public static Dropdown MakeDropdown<T>(string name, Transform parent, List<string> options) where T : Component {
 
 			Dropdown	dropdown	=	Add<Dropdown>(name, parent);
-			dropdown.AddOptions(options);
 			dropdown.captionText	=	Add<Text>("caption", dropdown.transform);
+			dropdown.AddOptions(options);
 			dropdown.gameObject.AddComponent<T>();
 			return dropdown;
 

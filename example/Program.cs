@@ -30,7 +30,10 @@ namespace Example {
 			Print("Settings", "camera " + save.settings.Camera + ", control " + save.settings.Control + ", quality " + QualitySettings.names[QualitySettings.GetQualityLevel()] + ", language " + menu.language.captionText.text + ": " + MnLocalize.Get("WaitHere"));
 			menu.language.value	=	0;
 			menu.effect.OnClick();
-			Print("Settings", "effects " + (menu.effect.checkmark.activeSelf ? "on" : "off") + ", music " + (menu.music.checkmark.activeSelf ? "on" : "off"));
+			float effect, music;
+			Singleton<MnMixer>.ins.audioMixer.GetFloat("refMasterEffect", out effect);
+			Singleton<MnMixer>.ins.audioMixer.GetFloat("refMasterMusic", out music);
+			Print("Settings", "effects " + (menu.effect.checkmark.activeSelf ? "on" : "off") + " (mixer " + effect + "), music " + (menu.music.checkmark.activeSelf ? "on" : "off") + " (mixer " + music + ")");
 
 			// Menu: mission list.
 			foreach (soltaLix.CityDriving.Helper.ButtonMission button in menu.missions) {

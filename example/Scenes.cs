@@ -126,10 +126,10 @@ namespace Example {
 			}
 			powers.licences	=	new GameObject[0];
 
-			wheels	=	mnGarage.gridButtonWheel	=	Add<GridButtonWheel>("gridWheel", root);
+			wheels	=	mnGarage.gridButtonWheel	=	Add<GridButtonWheel>("gridWheel", mnGarage.refUnlockBody.transform);
 			wheels.key		=	"Wheel";
 			wheels.prefab	=	buttonWheel;
-			colors	=	mnGarage.gridButtonColor	=	Add<GridButtonColor>("gridColor", root);
+			colors	=	mnGarage.gridButtonColor	=	Add<GridButtonColor>("gridColor", mnGarage.refUnlockBody.transform);
 			colors.key		=	"Color";
 			colors.prefab	=	buttonColor;
 			grid	=	Add<GridButton>("gridBody", root);

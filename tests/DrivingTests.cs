@@ -105,6 +105,10 @@ namespace Tests {
 			Assert.Equal("", d.controlUI.textInfo.text);
 			Assert.False(d.controlUI.refInfo.activeSelf);
 			Assert.False(d.seatbelt.refObject.activeSelf);
+
+			d = Drive(1);
+			Host.Click(d.siren);
+			Assert.Equal(!before, soltaLix.CityDriving.Button.ButtonSiren.isActive);
 		}
 
 		[Fact]
@@ -251,6 +255,7 @@ namespace Tests {
 			d.resultUI.SetSuccess();
 			Host.Frames(300);
 			Assert.Equal(new[] { "790", "395", "80.0 KM/H", "-100" }, new[] { d.resultUI.cashTotal.text, d.resultUI.scoreTotal.text, d.resultUI.valueSpeedMax.text, d.resultUI.cashPenalty.text });
+			Assert.Equal(new[] { "30.0 S", "60" }, new[] { d.resultUI.valueTime.text, d.resultUI.cashTime.text });
 			Assert.True(d.resultUI.refNewRecord.activeSelf);
 			Assert.Equal(790, Save.player.Cash);
 			Assert.Equal(395, Save.mission.score[1]);

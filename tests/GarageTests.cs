@@ -29,6 +29,7 @@ namespace Tests {
 			Assert.Equal(0.6f, garage.powers.sliders[0].value, 3);
 			Assert.True(garage.mnGarage.refObjPrice.activeSelf);
 			Assert.Equal("500$", garage.mnGarage.textPrice.text);
+			Assert.False(garage.wheels.gameObject.activeInHierarchy);
 			Assert.Equal(0, Save.player.LastBody);
 
 			garage.indexBody.IndexAdd(-1);

@@ -56,6 +56,7 @@ namespace Tests {
 		[Fact]
 		public void Job04_SettingsDropdowns_SaveAndShow() {
 			MenuScene menu = Menu();
+			Assert.Equal("Outer", menu.camera.captionText.text);
 			menu.camera.value = 1;
 			menu.control.value = 2;
 			menu.layout.value = 1;
@@ -82,25 +83,23 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job05_SoundToggles_FlipSaveCheckmarkAndBroadcast() {
+		public void Job05_SoundToggles_FlipSaveCheckmarkAndSetMixer() {
 			MenuScene menu = Menu();
-			var heard = new List<float>();
-			System.Action<float> listener = heard.Add;
-			Messenger<float>.AddListener("refMasterEffect", listener);
-			Messenger<float>.AddListener("refMasterMusic", listener);
-			try {
-				menu.effect.OnClick();
-				menu.music.OnClick();
-				menu.music.OnClick();
-			} finally {
-				Messenger<float>.RemoveListener("refMasterEffect", listener);
-				Messenger<float>.RemoveListener("refMasterMusic", listener);
-			}
-			Assert.Equal(new float[] { -80, -80, 0 }, heard);
+			UnityEngine.Audio.AudioMixer mixer = Singleton<MnMixer>.ins.audioMixer;
+			float Mixer(string name) { mixer.GetFloat(name, out float value); return value; }
+			menu.effect.OnClick();
+			menu.music.OnClick();
+			Assert.Equal(new float[] { -80, -80 }, new[] { Mixer("refMasterEffect"), Mixer("refMasterMusic") });
+			menu.music.OnClick();
+			Assert.Equal(0, Mixer("refMasterMusic"));
 			Assert.Equal(0, Save.settings.Effect);
 			Assert.False(menu.effect.checkmark.activeSelf);
 			Assert.Equal(1, Save.settings.Music);
 			Assert.True(menu.music.checkmark.activeSelf);
+
+			mixer.SetFloat("refMasterEffect", 0);
+			Singleton<MnLoader>.ins.LoadLevel(0);
+			Assert.Equal(-80, Mixer("refMasterEffect"));
 		}
 
 		[Fact]

@@ -86,7 +86,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Demo_NoPenaltyNoPayNoUnlock() {
+		public void Result_DemoPaysNothingAndLateSuccessStays() {
 			DrivingScene d = Drive(0);
 			Assert.True(d.controlUI.refDemoStart.activeSelf);
 			Assert.False(d.controlUI.refTimer.activeSelf);
@@ -100,6 +100,13 @@ namespace Tests {
 			Assert.False(d.resultUI.refSuccess.activeSelf);
 			Assert.Equal(0, Save.player.Cash);
 			Assert.Equal(0, Save.mission.Max);
+
+			d = Drive(1);
+			d.mnMission.time = 2;
+			d.resultUI.SetSuccess();
+			Host.Frames(300);
+			Assert.True(d.resultUI.refSuccess.activeSelf);
+			Assert.False(d.resultUI.refFail.activeSelf);
 		}
 
 		[Fact]

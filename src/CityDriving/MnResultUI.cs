@@ -86,6 +86,7 @@ namespace soltaLix.CityDriving
 		public void SetSuccess()
 		{
 			DisableAll();
+			Singleton<MnControlUI>.ins.enabled = false;
 
 			// Mission id 0 shows the demo window and pays nothing.
 			if(MnMission.asset.id == 0)
