@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class RCC_CarControllerV3 : MonoBehaviour {
 
-	public enum IndicatorsOn { Off, Right, Left, All }
+	public enum IndicatorsOn { Off, Right, Left }
 
 	public bool			lowBeamHeadLightsOn;
 	public bool			highBeamHeadLightsOn;

@@ -3,13 +3,11 @@ using UnityEngine;
 namespace soltaLix.Builder {
 
 	/// <summary>
-	/// Puts the part asset of its key under itself, replacing the one it built before.
+	/// Puts the part asset of its key under itself.
 	/// </summary>
 	public class BuilderPart : BuilderBase {
 
 		public string	key;
-
-		GameObject		part;
 
 
 
@@ -25,11 +23,7 @@ namespace soltaLix.Builder {
 			byte	value;
 			builderData.keyPart.dictionary.TryGetValue(key, out value);
 
-			if (part) {
-				Destroy(part);
-			}
-
-			part	=	Instantiate(Singleton<MnAsset>.ins.dbPart.GetDB(key).GetByID(value).gameObject, transform);
+			GameObject	part	=	Instantiate(Singleton<MnAsset>.ins.dbPart.GetDB(key).GetByID(value).gameObject, transform);
 			ExtTransform.Reset(part.transform, true);
 
 		}

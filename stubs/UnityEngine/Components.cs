@@ -13,7 +13,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
 			this.name = name;
 			transform = new Transform();
@@ -67,7 +66,6 @@ namespace UnityEngine {
 				if ((r = ch.gameObject.GetComponentInChildren<T>(includeInactive)) != null) return r;
 			return default;
 		}
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) {
 			var list = new List<T>();
 			InChildren(list, includeInactive);
@@ -88,7 +86,6 @@ namespace UnityEngine {
 		}
 
 		// Calls the method on every MonoBehaviour of this object, disabled ones too; not on an inactive object.
-		public void SendMessage(string methodName) => SendMessage(methodName, null);
 		public void SendMessage(string methodName, object value) {
 			if (!activeInHierarchy) return;
 			foreach (var c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) EngineStandIn.Send(b, methodName, value);
@@ -100,7 +97,7 @@ namespace UnityEngine {
 		public GameObject gameObject => go;
 		public Transform transform => go.transform;
 		public override string name { get => go?.name; set => go.name = value; }
-		public string tag { get => go.tag; set => go.tag = value; }
+		public string tag { get => go.tag; }
 
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public Component GetComponent(Type type) => go.GetComponent(type);
@@ -109,10 +106,7 @@ namespace UnityEngine {
 		public Component GetComponentInParent(Type type) => go.GetComponentInParent(type);
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>(false);
 		public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
-		public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-		public void SendMessage(string methodName) => go.SendMessage(methodName, null);
-		public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
 	}
 
 	public class Behaviour : Component {
@@ -134,7 +128,6 @@ namespace UnityEngine {
 			}
 			return EngineStandIn.StartRoutine(this, routine);
 		}
-		public void StopAllCoroutines() => EngineStandIn.StopRoutines(this);
 
 		// Calls the method after time seconds of scaled time; 0 runs it in the next frame's update.
 		public void Invoke(string methodName, float time) => EngineStandIn.invokes.Add(new EngineStandIn.Pending

@@ -12,7 +12,7 @@ namespace UnityEngine {
 		public static readonly List<Exception> exceptions = new();
 
 		// Runs count frames of frameSeconds each (see Frame for the order).
-		public static void RunFrames(int count, float frameSeconds = 0.02f) {
+		public static void RunFrames(int count, float frameSeconds) {
 			for (int i = 0; i < count; i++) Frame(frameSeconds);
 		}
 
@@ -150,17 +150,6 @@ namespace UnityEngine {
 				g.transform.Link(null);
 				behaviours.RemoveAll(b => b.destroyed);
 			}
-			else if (obj is Transform) Debug.LogError("Destroying the transform component is not allowed.");
-			else if (obj is Component c) {
-				if (c is MonoBehaviour b) {
-					if (b.live) { b.live = false; Send(b, "OnDisable", null); }
-					if (b.awoken) Send(b, "OnDestroy", null);
-					behaviours.Remove(b);
-				}
-				Kill(c);
-				c.go.comps.Remove(c);
-			}
-			else obj.destroyed = true;
 		}
 
 		static void Collect(GameObject g, List<GameObject> all) {

@@ -8,7 +8,6 @@ using UnityEngine.Events;
 namespace UnityEngine {
 	public static class Debug {
 		public static void Log(object message) => Console.WriteLine(message ?? "Null");
-		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 		public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
 	}
 
@@ -16,15 +15,10 @@ namespace UnityEngine {
 	public static class PlayerPrefs {
 		static readonly Dictionary<string, object> data = new();
 		public static void SetInt(string key, int value) => data[key] = value;
-		public static int GetInt(string key, int defaultValue = 0) => data.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-		public static void SetFloat(string key, float value) => data[key] = value;
-		public static float GetFloat(string key, float defaultValue = 0f) => data.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+		public static int GetInt(string key, int defaultValue) => data.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static void SetString(string key, string value) => data[key] = value;
-		public static string GetString(string key, string defaultValue = "") => data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static bool HasKey(string key) => data.ContainsKey(key);
-		public static void DeleteKey(string key) => data.Remove(key);
+		public static string GetString(string key, string defaultValue) => data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 		public static void DeleteAll() => data.Clear();
-		public static void Save() { }
 	}
 
 	// No device here: the host sets the values.
@@ -54,7 +48,7 @@ namespace UnityEngine {
 		internal static int level;
 		public static string[] names => (string[])levels.Clone();
 		public static int GetQualityLevel() => level;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) => level = Mathf.Clamp(index, 0, levels.Length - 1);
+		public static void SetQualityLevel(int index) => level = Mathf.Clamp(index, 0, levels.Length - 1);
 	}
 
 	public class Material : Object {
@@ -64,7 +58,6 @@ namespace UnityEngine {
 			name = source.name;
 			foreach (var kv in source.colors) colors[kv.Key] = kv.Value;
 		}
-		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 		public void SetColor(string name, Color value) => colors[name] = value;
 		// White for a colour never set.
 		public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : Color.white;
@@ -90,7 +83,6 @@ namespace UnityEngine {
 	public class MeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer {
 		public Color color = Color.white;
-		public Sprite sprite;
 	}
 
 	public class Texture2D : Object {
@@ -115,10 +107,9 @@ namespace UnityEngine {
 	public class CanvasGroup : Behaviour { public float alpha = 1f; }
 
 	// No network here: a file:// address is read from disk, any other ends with error set. Done at once.
-	public class WWW : CustomYieldInstruction, IDisposable {
+	public class WWW : CustomYieldInstruction {
 		public byte[] bytes { get; } = new byte[0];
 		public string error { get; }
-		public bool isDone => true;
 		public override bool keepWaiting => false;
 		public Texture2D texture => new Texture2D(0, 0) { rawData = bytes };
 
@@ -127,7 +118,6 @@ namespace UnityEngine {
 			try { bytes = File.ReadAllBytes(Uri.UnescapeDataString(url.Substring(7))); }
 			catch (Exception e) { error = e.Message; }
 		}
-		public void Dispose() { }
 	}
 }
 
@@ -141,7 +131,7 @@ namespace UnityEngine.Audio {
 }
 
 namespace UnityEngine.SceneManagement {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
 	public struct Scene {
 		public int buildIndex { get; internal set; }
@@ -151,7 +141,6 @@ namespace UnityEngine.SceneManagement {
 		static Scene active;
 		// Raised after LoadScene; the host builds the scene there.
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-		public static Scene GetActiveScene() => active;
 
 		// Immediate: destroys every root except DontDestroyOnLoad ones, then raises sceneLoaded.
 		public static void LoadScene(int sceneBuildIndex) {

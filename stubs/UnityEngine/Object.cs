@@ -12,7 +12,6 @@ namespace UnityEngine {
 		internal bool destroyed;
 
 		public virtual string name { get => m_Name; set => m_Name = value; }
-		public override string ToString() => name;
 		public override bool Equals(object other) => ReferenceEquals(this, other);
 		public override int GetHashCode() => RuntimeHelpers.GetHashCode(this);
 
@@ -21,9 +20,6 @@ namespace UnityEngine {
 		public static bool operator ==(Object a, Object b) => a is null ? !Alive(b) : b is null ? !Alive(a) : ReferenceEquals(a, b);
 		public static bool operator !=(Object a, Object b) => !(a == b);
 
-		public static Object Instantiate(Object original) => Clone(original, null, null, default);
-		public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, null, default);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, default);
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, null, default);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, position, rotation);
@@ -39,13 +35,7 @@ namespace UnityEngine {
 		// ---- cloning ----
 		static Object Clone(Object original, Transform parent, Vector3? position, Quaternion rotation) {
 			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original as GameObject ?? (original as Component)?.gameObject;
-			if (src == null) {
-				Object copy = original is Material m ? new Material(m) : (Object)original.MemberwiseClone();
-				copy.destroyed = false;
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			GameObject src = (GameObject)original;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject root = CopyTree(src, map);
 			root.name = src.name + "(Clone)";
@@ -56,7 +46,7 @@ namespace UnityEngine {
 			else { t.localPosition = src.transform.position; t.localRotation = src.transform.rotation; }
 			if (position.HasValue) { t.position = position.Value; t.rotation = rotation; }
 			if (root.activeInHierarchy) EngineStandIn.Activate(root);
-			return original is GameObject ? root : (Object)map[original];
+			return root;
 		}
 
 		static GameObject CopyTree(GameObject s, Dictionary<object, object> map) {

@@ -20,30 +20,22 @@ namespace UnityEngine {
 		// STAND-IN ONLY: Unity's physics makes these; here the host does, to send OnCollisionEnter/Exit.
 		public Collision(Collider collider) { this.collider = collider; }
 		public Collider collider { get; }
-		public GameObject gameObject => collider ? collider.gameObject : null;
-		public Transform transform => collider ? collider.transform : null;
 	}
 
 	public struct RaycastHit {
 		public float distance;
-		public Vector3 point;
-		public Collider collider;
-		public Transform transform => collider ? collider.transform : null;
 	}
 
 	public struct LayerMask {
 		[SerializeField] int m_Mask;
-		public int value { get => m_Mask; set => m_Mask = value; }
 		public static implicit operator int(LayerMask mask) => mask.m_Mask;
 		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
 	}
 
 	public static class Physics {
-		public const int DefaultRaycastLayers = -5;
-
 		// Nearest enabled BoxCollider (triggers too) of an active object whose layer is in layerMask, as a world
 		// axis-aligned box (center, size times lossyScale; rotation ignored). A ray starting inside a box misses it.
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) {
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) {
 			hitInfo = default;
 			Vector3 d = direction.normalized;
 			if (d.sqrMagnitude == 0) return false;
@@ -65,7 +57,7 @@ namespace UnityEngine {
 					if (enter <= exit && enter >= 0 && enter <= best && !(hit && enter == best)) {
 						best = enter;
 						hit = true;
-						hitInfo = new RaycastHit { distance = enter, point = origin + d * enter, collider = box };
+						hitInfo = new RaycastHit { distance = enter };
 					}
 				}
 			}

@@ -13,7 +13,7 @@ namespace UnityEngine {
 
 		internal Transform() { }
 
-		public Transform parent { get => p; set => SetParent(value, true); }
+		public Transform parent { get => p; }
 		public Transform root => p == null ? this : p.root;
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
@@ -28,13 +28,9 @@ namespace UnityEngine {
 		}
 		public Vector3 lossyScale => p == null ? localScale : Vector3.Scale(p.lossyScale, localScale);
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
 
 		public Vector3 TransformPoint(Vector3 position) => this.position + rotation * Vector3.Scale(lossyScale, position);
-		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 		public Vector3 InverseTransformPoint(Vector3 position) => Div(Quaternion.Inverse(rotation) * (position - this.position), lossyScale);
 
 		static Vector3 Div(Vector3 a, Vector3 b) =>

@@ -14,8 +14,6 @@ namespace UnityEngine.Events {
 	public class UnityEvent {
 		[NonSerialized] readonly List<UnityAction> calls = new();
 		public void AddListener(UnityAction call) => calls.Add(call);
-		public void RemoveListener(UnityAction call) => calls.Remove(call);
-		public void RemoveAllListeners() => calls.Clear();
 		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
 	}
 
@@ -23,8 +21,6 @@ namespace UnityEngine.Events {
 	public class UnityEvent<T0> {
 		[NonSerialized] readonly List<UnityAction<T0>> calls = new();
 		public void AddListener(UnityAction<T0> call) => calls.Add(call);
-		public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
-		public void RemoveAllListeners() => calls.Clear();
 		public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
 	}
 }
@@ -58,7 +54,6 @@ namespace UnityEngine.UI {
 		[Serializable]
 		public class OptionData {
 			public string text;
-			public OptionData() { }
 			public OptionData(string text) { this.text = text; }
 		}
 
@@ -69,7 +64,7 @@ namespace UnityEngine.UI {
 		[SerializeField] List<OptionData> m_Options = new();
 		public DropdownEvent onValueChanged = new DropdownEvent();
 
-		public List<OptionData> options { get => m_Options ??= new List<OptionData>(); set => m_Options = value ?? new List<OptionData>(); }
+		public List<OptionData> options { get => m_Options ??= new List<OptionData>(); }
 
 		// Raises onValueChanged only when the value changes (not clamped to the options here).
 		public int value {
