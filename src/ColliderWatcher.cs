@@ -120,9 +120,11 @@ public class ColliderWatcher : MonoBehaviour {
 			
 			ColliderWatcher colliderWatcherOther = FindColliderWatcher (listColliderOther[index]);
 
-			// The other collider must have a ColliderWatcher; otherwise FindColliderWatcher
-			// returns null.
-			colliderWatcherOther.RemoveColliderFromList (colliderSelf);
+			// FindColliderWatcher returns null when the other collider has no ColliderWatcher or
+			// was destroyed; then only this side is unlinked.
+			if (colliderWatcherOther != null) {
+				colliderWatcherOther.RemoveColliderFromList (colliderSelf);
+			}
 
 			RemoveColliderFromList (listColliderOther[index]);
 		}

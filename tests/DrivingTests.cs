@@ -264,6 +264,13 @@ namespace Tests {
 			Assert.True(Save.mission.unlocked[2]);
 			Assert.Equal(2, Save.mission.Max);
 			Assert.Equal(2, Save.player.Level);
+
+			d.mnMission.penalty = 3;
+			d.resultUI.SetSuccess();
+			Host.Frames(300);
+			Assert.Equal("295", d.resultUI.scoreTotal.text);
+			Assert.False(d.resultUI.refNewRecord.activeSelf);
+			Assert.Equal(395, Save.mission.score[1]);
 		}
 
 		[Fact]

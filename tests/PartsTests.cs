@@ -62,6 +62,9 @@ namespace Tests {
 			}
 			// Forward over 0-1 s, reverse over 1.5-2.5 s, forward again from 3 s: seen at 1.7, 2.2, 2.7, 3.2 s.
 			Assert.Equal(new[] { 8, 3, 0, 2 }, heights);
+			go.GetComponent<TweenAuto>().enabled = false;
+			Host.Frames(100);
+			Assert.Equal(Vector3.zero, tween.transform.localPosition);
 		}
 
 		static T Tween<T>(System.Type part = null) where T : TweenBase {
@@ -196,8 +199,10 @@ namespace Tests {
 			b.AddListenerExit(other => heard.Add("b-" + other.name));
 			Host.Trigger("OnTriggerEnter", a.GetComponent<Collider>(), b.GetComponent<Collider>());
 			Host.Trigger("OnTriggerEnter", a.GetComponent<Collider>(), b.GetComponent<Collider>());
+			GameObject plain = new GameObject("c");
+			Host.Trigger("OnTriggerEnter", a.GetComponent<Collider>(), plain.AddComponent<BoxCollider>());
 			a.enabled = false;
-			Assert.Equal(new[] { "a+b", "b-a", "a-b" }, heard);
+			Assert.Equal(new[] { "a+b", "a+c", "a-c", "b-a", "a-b" }, heard);
 			Assert.False(a.GetComponent<Collider>().enabled);
 		}
 

@@ -157,10 +157,10 @@ namespace soltaLix.CityDriving
 
 			refAnimFinish.SetActive(true);
 			yield return new WaitForEndOfFrame();
-			// Compares against the stored score before overwriting it, so an equal score also
-			// counts as a record.
+			// Compares against the stored score before keeping the better of the two, so an equal
+			// score also counts as a record.
 			refNewRecord.SetActive( tempScore >= soltaLix.Extension.xArray.Get<int>( Singleton<MnSave>.ins.mission.score, MnMission.asset.id ) );
-			soltaLix.Extension.xArray.Set<int>( ref Singleton<MnSave>.ins.mission.score, MnMission.asset.id, tempScore, true );
+			soltaLix.Extension.xArray.Set<int>( ref Singleton<MnSave>.ins.mission.score, MnMission.asset.id, Mathf.Max(tempScore, soltaLix.Extension.xArray.Get<int>( Singleton<MnSave>.ins.mission.score, MnMission.asset.id )), true );
 			Singleton<MnSave>.ins.mission.Save();
 			Singleton<MnSave>.ins.player.Score += tempScore;
 			// The leaderboard receives the accumulated player score, not this mission's score.

@@ -75,8 +75,9 @@ namespace soltaLix.Tween {
 
 			tweenMotor.Play(-1);
 
-			if (autoForward) {
-				// With both auto flags on, forward and reverse alternate without end.
+			if (autoForward && enabled) {
+				// With both auto flags on, forward and reverse alternate while enabled; the reverse
+				// that a disable plays is the last one.
 				Invoke("PlayForward", tweenMotor.duration + forwardDelay);
 			}
 		

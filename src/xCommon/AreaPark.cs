@@ -17,6 +17,7 @@ namespace soltaLix.xCommon
 		public Color[] colorArea;
 		[System.NonSerialized]
 		public RefBody refBody;
+		bool isComplete;
 
 		void OnTriggerEnter(Collider collider)
 		{
@@ -61,15 +62,17 @@ namespace soltaLix.xCommon
 
 		void FixedUpdate()
 		{
-			if(countTrigger < 4)
+			if(countTrigger < 4 || isComplete)
 				return;
 
-			// Finishes when speed is under 0.1, then disables itself so success fires only once.
+			// Finishes when speed is under 0.1, then marks itself complete and disables itself, so
+			// success fires only once even when the car leaves the bay and comes back.
 			if(Mathf.Abs(refBody.controller.speed) < 0.1f)
 			{
 				Debug.Log("Complete!");
 				Singleton<MnAvatar>.ins.refBody.SetSensor(false);
 				Singleton<MnResultUI>.ins.SetSuccess();
+				isComplete = true;
 				enabled = false;
 			}
 		}

@@ -160,6 +160,7 @@ namespace UnityEngine {
 		// Halves go to the even number (2.5 gives 2), as in Unity.
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 		public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+		public static int Max(int a, int b) => a > b ? a : b;
 		public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
 		public static float Clamp01(float value) => value < 0f ? 0f : value > 1f ? 1f : value;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
