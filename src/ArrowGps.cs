@@ -16,7 +16,7 @@ public class ArrowGps : MonoBehaviour
 
 	void Start()
 	{
-		refBody = GetComponentInParent(typeof(RefBody)) as RefBody;
+		refBody = GetComponentInParent<RefBody>();
 		if(!refBody.isMine)
 			enabled = false;
 		else

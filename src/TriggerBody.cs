@@ -10,7 +10,7 @@ public class TriggerBody : MonoBehaviour
 
 	private void Start()
 	{
-		refBody = transform.GetComponentInParent(typeof(RefBody)) as RefBody;
+		refBody = transform.GetComponentInParent<RefBody>();
 		if(!refBody)
 			enabled = false;
 	}

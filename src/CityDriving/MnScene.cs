@@ -1,9 +1,8 @@
 using UnityEngine;
+using soltaLix.Builder;
 
 namespace soltaLix.CityDriving
 {
-	using Builder = soltaLix.Builder.BuilderData;
-
 	/// <summary>
 	/// Turns on the scene's mission content and spawns the player car at start.
 	/// </summary>
@@ -49,12 +48,12 @@ namespace soltaLix.CityDriving
 			// saved current body.
 			if(MnMission.asset != null && MnMission.asset.mode == 1)
 			{
-				avatar = Instantiate(Singleton<MnAsset>.ins.avatarBaseCustom, Singleton<MnMission>.ins.pointSpawn.position, Singleton<MnMission>.ins.pointSpawn.rotation) as GameObject;
+				avatar = Instantiate(Singleton<MnAsset>.ins.avatarBaseCustom, Singleton<MnMission>.ins.pointSpawn.position, Singleton<MnMission>.ins.pointSpawn.rotation);
 			}
 			else
 			{
-				avatar = Instantiate(Singleton<MnAsset>.ins.avatarBase, Singleton<MnMission>.ins.pointSpawn.position, Singleton<MnMission>.ins.pointSpawn.rotation) as GameObject;
-				Builder builder = avatar.GetComponent(typeof(Builder)) as Builder;
+				avatar = Instantiate(Singleton<MnAsset>.ins.avatarBase, Singleton<MnMission>.ins.pointSpawn.position, Singleton<MnMission>.ins.pointSpawn.rotation);
+				BuilderData builder = avatar.GetComponent<BuilderData>();
 				builder.keyPart.dictionary = Singleton<MnSave>.ins.asset.BodyCurrent.GetBuilderData();
 				builder.TryBuildBase();
 			}

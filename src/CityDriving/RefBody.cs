@@ -26,7 +26,7 @@ namespace soltaLix.CityDriving
 
 		private void Setup()
 		{
-			controller = GetComponent(typeof(RCC_CarControllerV3)) as RCC_CarControllerV3;
+			controller = GetComponent<RCC_CarControllerV3>();
 			SetSpace();
 			SetGarage();
 		}

@@ -83,7 +83,7 @@ namespace soltaLix.xCommon
 			// then.
 			enabled = value;
 			refIndicator.SetActive(!value);
-			refBody = collider.transform.GetComponentInParent(typeof(RefBody)) as RefBody;
+			refBody = collider.transform.GetComponentInParent<RefBody>();
 			refBody.SetSensor(value);
 		}
 	}

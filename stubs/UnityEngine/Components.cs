@@ -48,10 +48,6 @@ namespace UnityEngine {
 			foreach (var c in comps) if (c is T t) return t;
 			return default;
 		}
-		public Component GetComponent(Type type) {
-			foreach (var c in comps) if (type.IsInstanceOfType(c)) return c;
-			return null;
-		}
 		public T[] GetComponents<T>() {
 			var list = new List<T>();
 			foreach (var c in comps) if (c is T t) list.Add(t);
@@ -80,10 +76,6 @@ namespace UnityEngine {
 			for (Transform t = transform; t != null; t = t.p) { T r = t.gameObject.GetComponent<T>(); if (r != null) return r; }
 			return default;
 		}
-		public Component GetComponentInParent(Type type) {
-			for (Transform t = transform; t != null; t = t.p) { var r = t.gameObject.GetComponent(type); if (r != null) return r; }
-			return null;
-		}
 
 		// Calls the method on every MonoBehaviour of this object, disabled ones too; not on an inactive object.
 		public void SendMessage(string methodName, object value) {
@@ -100,10 +92,8 @@ namespace UnityEngine {
 		public string tag { get => go.tag; }
 
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public Component GetComponentInParent(Type type) => go.GetComponentInParent(type);
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>(false);
 		public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
