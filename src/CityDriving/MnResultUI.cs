@@ -37,7 +37,7 @@ namespace soltaLix.CityDriving
 		/// Counts fails on this instance. From the second fail on, neither the extra life nor the
 		/// extra time offer is shown.
 		/// </summary>
-		private float failCount;
+		private int failCount;
 
 		private void DisableAll()
 		{
