@@ -64,18 +64,18 @@ namespace soltaLix.xCommon
 		private float GetMinimum(Transform[] points)
 		{
 			// Starting from distanceNormal means no points, or no hits, read as fully clear.
-			float val = distanceNormal;
+			float minimum = distanceNormal;
 
 			for (int i = 0; i < points.Length; i++)
 			{
-				float temp = GetDistance( points[i] );
-				if(val > temp)
+				float distance = GetDistance( points[i] );
+				if(minimum > distance)
 				{
-					val = temp;
+					minimum = distance;
 				}
 			}
 
-			return val;
+			return minimum;
 		}
 
 		private float GetDistance(Transform point)
