@@ -10,7 +10,7 @@ namespace Tests {
 	public class DrivingTests : Play {
 
 		[Fact]
-		public void Job15_Spawn_BuildsSavedCarAndSetsUpControls() {
+		public void Spawn_BuildsSavedCarAndSetsUpControls() {
 			var heard = new List<string>();
 			System.Action gyro = () => heard.Add("Gyro");
 			Messenger.AddListener("Gyro", gyro);
@@ -35,7 +35,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job16_Drive_InputReachesCarAndMissionCounts() {
+		public void Drive_InputReachesCarAndMissionCounts() {
 			DrivingScene d = Drive(1);
 			Input.acceleration = new Vector3(0.5f, 0, 0);
 			Input.SetAxis("Vertical", 1);
@@ -57,7 +57,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job17_Camera_RestoresCyclesAndCustomises() {
+		public void Camera_RestoresCyclesAndCustomises() {
 			DrivingScene d = Drive(1, () => Save.settings.Camera = 1);
 			Assert.Equal("camInner", d.mnCamera.pivotCamera.parent.name);
 			Assert.True(d.controlUI.refCameraInner.activeSelf);
@@ -72,7 +72,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job18_CarButtons_LightsSignalsSirenSeatbelt() {
+		public void CarButtons_LightsSignalsSirenSeatbelt() {
 			DrivingScene d = Drive(2);
 			var lights = new List<string>();
 			for (int i = 0; i < 3; i++) {
@@ -112,7 +112,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job19_Pause_StopsAndRestartsTimer() {
+		public void Pause_StopsAndRestartsTimer() {
 			DrivingScene d = Drive(1);
 			float time = d.mnMission.time;
 			Host.Click(d.pause);
@@ -124,7 +124,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job20_TimeAndCrashes_FailWithOffersOnce() {
+		public void TimeAndCrashes_FailWithOffersOnce() {
 			DrivingScene d = Drive(1);
 			d.mnAvatar.refBody.gameObject.SendMessage("OnCollisionEnter", new Collision(d.wall));
 			Assert.Equal(1, d.mnMission.penalty);
@@ -145,7 +145,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job21_Parking_SensorHintColourThenSuccess() {
+		public void Parking_SensorHintColourThenSuccess() {
 			DrivingScene d = Drive(1);
 			Collider bay = d.areaPark.GetComponent<Collider>();
 			Car.speed = 5;
@@ -171,7 +171,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job22_ParkSensor_RatiosPitchAndColours() {
+		public void ParkSensor_RatiosPitchAndColours() {
 			DrivingScene d = Drive(1);
 			Car.speed = 5;
 			CarTrigger("OnTriggerEnter", "triggerPark", d.areaPark.GetComponent<Collider>());
@@ -191,7 +191,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job23_WaitZone_CountsDownThenFinishes() {
+		public void WaitZone_CountsDownThenFinishes() {
 			DrivingScene d = Drive(2);
 			CarTrigger("OnTriggerEnter", "triggerBody", d.triggerGps);
 			Collider zone = d.areaWait.GetComponent<Collider>();
@@ -217,7 +217,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job24_Gps_PointArrowDistanceAndNext() {
+		public void Gps_PointArrowDistanceAndNext() {
 			DrivingScene d = Drive(2);
 			MnGPS gps = Singleton<MnGPS>.ins;
 			Assert.True(gps.points[0].gameObject.activeSelf);
@@ -238,7 +238,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job25_TrafficRules_RedLightFacingIsPenalty() {
+		public void TrafficRules_RedLightFacingIsPenalty() {
 			DrivingScene d = Drive(1);
 			d.triggerLightRed.transform.rotation = Quaternion.Euler(0, 180, 0);
 			CarTrigger("OnTriggerEnter", "triggerBody", d.triggerLightRed);
@@ -246,7 +246,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job26_Success_TalliesPaysRecordsAndUnlocks() {
+		public void Success_TalliesPaysRecordsAndUnlocks() {
 			DrivingScene d = Drive(1);
 			d.mnMission.speedMax = 80;
 			d.mnMission.distance = 2;
@@ -274,7 +274,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job27_NextMission_MovesAndWraps() {
+		public void NextMission_MovesAndWraps() {
 			DrivingScene d = Drive(2);
 			d.resultUI.ButtonMissionNext();
 			Assert.Equal(0, MnMission.indexCurrent);

@@ -18,7 +18,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job09_BrowseBodies_RebuildsPreviewAndStats() {
+		public void BrowseBodies_RebuildsPreviewAndStats() {
 			GarageScene garage = Garage();
 			garage.indexBody.IndexAdd(1);
 			Host.Frames(1);
@@ -44,7 +44,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job10_BuyBody_TakesPriceAndMakesItCurrent() {
+		public void BuyBody_TakesPriceAndMakesItCurrent() {
 			GarageScene garage = Garage(400);
 			garage.indexBody.IndexAdd(1);
 			garage.mnGarage.OnButtonBuy();
@@ -60,7 +60,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job11_Wheels_PreviewThenBuy() {
+		public void Wheels_PreviewThenBuy() {
 			GarageScene garage = Garage(300);
 			ButtonWheel racing = Button<ButtonWheel>(garage.wheels, 1);
 			Assert.Equal(2, garage.wheels.transform.childCount);
@@ -82,7 +82,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job12_Colours_PreviewTakesColourThenBuy() {
+		public void Colours_PreviewTakesColourThenBuy() {
 			GarageScene garage = Garage(100);
 			ButtonColor red = Button<ButtonColor>(garage.colors, 1);
 			Assert.Equal(Color.red, red.image.color);
@@ -98,14 +98,14 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job13_UnlockBody_OwnsAndSaves() {
+		public void UnlockBody_OwnsAndSaves() {
 			Garage().unlockBody.Unlock(1);
 			Assert.True(Save.asset.body[1].owned);
 			Assert.True(soltaLix.Save.SvAssetBody.Load(1).owned);
 		}
 
 		[Fact]
-		public void Job14_GridButton_ButtonPerAssetWithSprite() {
+		public void GridButton_ButtonPerAssetWithSprite() {
 			GarageScene garage = Garage();
 			var assets = Singleton<MnAsset>.ins.dbPart.GetDB("Body").asset;
 			Assert.Equal(assets.Length, garage.grid.transform.childCount);

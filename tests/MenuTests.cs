@@ -11,7 +11,7 @@ namespace Tests {
 	public class MenuTests : Play {
 
 		[Fact]
-		public void Job01_FreeDrive_LoadsGarageWithNoMission() {
+		public void FreeDrive_LoadsGarageWithNoMission() {
 			MenuScene menu = Menu();
 			menu.freeMode.ButtonSelect();
 			Assert.Equal(0, MnMission.mode);
@@ -22,7 +22,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job02_DemoOnce_SecondClickDoesNothing() {
+		public void DemoOnce_SecondClickDoesNothing() {
 			Host.Click(Menu().demo);
 			Assert.Equal(4, MnLoader.loadedLevel);
 			Assert.Equal(1, MnMission.mode);
@@ -34,7 +34,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job03_MissionList_ShowsLockOrScoreAndStarts() {
+		public void MissionList_ShowsLockOrScoreAndStarts() {
 			MenuScene menu = Menu();
 			Assert.Equal("Parking", menu.missions[1].textHeader.text);
 			Assert.True(menu.missions[1].refScore.activeSelf);
@@ -54,7 +54,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job04_SettingsDropdowns_SaveAndShow() {
+		public void SettingsDropdowns_SaveAndShow() {
 			MenuScene menu = Menu();
 			Assert.Equal("Outer", menu.camera.captionText.text);
 			menu.camera.value = 1;
@@ -83,7 +83,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job05_SoundToggles_FlipSaveCheckmarkAndSetMixer() {
+		public void SoundToggles_FlipSaveCheckmarkAndSetMixer() {
 			MenuScene menu = Menu();
 			UnityEngine.Audio.AudioMixer mixer = Singleton<MnMixer>.ins.audioMixer;
 			float Mixer(string name) { mixer.GetFloat(name, out float value); return value; }
@@ -103,7 +103,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job06_Showcase_FillsFromListAndOpensLink() {
+		public void Showcase_FillsFromListAndOpensLink() {
 			MenuScene menu = Menu();
 			string file = Path.GetTempFileName();
 			File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
@@ -126,7 +126,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job07_OfferTimer_CountsDownThenHides() {
+		public void OfferTimer_CountsDownThenHides() {
 			MenuScene menu = Menu();
 			string[] shown = menu.offerTimer.GetComponent<UnityEngine.UI.Text>().text.Split(':');
 			int hours = (int)(System.DateTime.Today.AddDays(1).AddHours(4) - System.DateTime.Now).TotalHours;
@@ -147,7 +147,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job08_Profile_CopiesSignedInNameToSave() {
+		public void Profile_CopiesSignedInNameToSave() {
 			Menu();
 			Assert.Equal("", Save.profile.Name);
 			MnFacebook.Profile profile = Singleton<MnFacebook>.ins.profile;

@@ -10,7 +10,7 @@ namespace Tests {
 	public class PartsTests : Play {
 
 		[Fact]
-		public void Job28_AddCash_PaysAfterDelayWithPopup() {
+		public void AddCash_PaysAfterDelayWithPopup() {
 			GarageScene garage = Garage();
 			garage.addCash.delay = 1;
 			garage.addCash.Add(50);
@@ -22,7 +22,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job29_Dials_EaseEngineValueIntoTween() {
+		public void Dials_EaseEngineValueIntoTween() {
 			DrivingScene d = Drive(1);
 			Car.engineRPM = 8000;
 			Car.speed = 100;
@@ -34,7 +34,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job30_Tweens_GatesAndMotorLoop() {
+		public void Tweens_GatesAndMotorLoop() {
 			Host.Boot();
 			GameObject go = new GameObject("tween");
 			go.SetActive(false);
@@ -148,7 +148,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job31_TrafficCar_EasesMovesSpinsAndIsPushed() {
+		public void TrafficCar_EasesMovesSpinsAndIsPushed() {
 			DrivingScene d = Drive(-1);
 			d.traffic.AddSpeedRatio(0.5f);
 			d.traffic.AddSpeedRatio(0.5f);
@@ -165,7 +165,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job32_Teleporter_MovesParentOfMatchingCollider() {
+		public void Teleporter_MovesParentOfMatchingCollider() {
 			DrivingScene d = Drive(-1);
 			Transform car = d.traffic.transform;
 			car.position = new Vector3(5, 0, 199);
@@ -181,7 +181,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job33_TrafficLights_NextWraps() {
+		public void TrafficLights_NextWraps() {
 			DrivingScene d = Drive(-1);
 			d.lights.AllowNext();
 			Assert.Equal(new[] { false, true }, System.Array.ConvertAll(d.lights.refs, r => r.activeSelf));
@@ -190,7 +190,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job34_ColliderWatcher_TracksTellsAndUnlinks() {
+		public void ColliderWatcher_TracksTellsAndUnlinks() {
 			Host.Boot();
 			ColliderWatcher a = Watcher("a"), b = Watcher("b");
 			var heard = new List<string>();
