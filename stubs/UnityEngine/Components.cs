@@ -27,7 +27,7 @@ namespace UnityEngine {
 		}
 
 		public bool activeSelf => self;
-		public bool activeInHierarchy => self && !dying && !destroyed && (transform.p == null || transform.p.gameObject.activeInHierarchy);
+		public bool activeInHierarchy => self && !dying && !destroyed && (transform.m_Parent == null || transform.m_Parent.gameObject.activeInHierarchy);
 
 		public void SetActive(bool value) {
 			if (destroyed || value == self) return;
@@ -73,7 +73,7 @@ namespace UnityEngine {
 			foreach (var ch in transform.children) ch.gameObject.InChildren(list, includeInactive);
 		}
 		public T GetComponentInParent<T>() {
-			for (Transform t = transform; t != null; t = t.p) { T r = t.gameObject.GetComponent<T>(); if (r != null) return r; }
+			for (Transform t = transform; t != null; t = t.m_Parent) { T r = t.gameObject.GetComponent<T>(); if (r != null) return r; }
 			return default;
 		}
 

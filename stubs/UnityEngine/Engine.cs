@@ -19,7 +19,7 @@ namespace UnityEngine {
 		// A clean engine: destroys every object (DontDestroyOnLoad ones too) and clears all engine state.
 		public static void Reset() {
 			for (int guard = 0; objects.Count > 0 && guard < 10; guard++)
-				foreach (var g in objects.ToArray()) if (!g.destroyed && g.transform.p == null) Destroy(g);
+				foreach (var g in objects.ToArray()) if (!g.destroyed && g.transform.m_Parent == null) Destroy(g);
 			objects.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); exceptions.Clear();
 			frame = 0; time = 0; fixedAcc = 0;
 			Time.timeScale = 1; Time.fixedDeltaTime = 0.02f; Time.unscaledDeltaTime = 0; Time.frameDelta = 0; Time.inFixed = false;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class Transform : Component {
-		internal Transform p;
+		internal Transform m_Parent;
 		internal readonly List<Transform> children = new();
 
 		public Vector3 localPosition;
@@ -13,20 +13,20 @@ namespace UnityEngine {
 
 		internal Transform() { }
 
-		public Transform parent { get => p; }
-		public Transform root => p == null ? this : p.root;
+		public Transform parent { get => m_Parent; }
+		public Transform root => m_Parent == null ? this : m_Parent.root;
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
 		public Vector3 position {
-			get => p == null ? localPosition : p.TransformPoint(localPosition);
-			set => localPosition = p == null ? value : p.InverseTransformPoint(value);
+			get => m_Parent == null ? localPosition : m_Parent.TransformPoint(localPosition);
+			set => localPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value);
 		}
 		public Quaternion rotation {
-			get => p == null ? localRotation : p.rotation * localRotation;
-			set => localRotation = p == null ? value : Quaternion.Inverse(p.rotation) * value;
+			get => m_Parent == null ? localRotation : m_Parent.rotation * localRotation;
+			set => localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value;
 		}
-		public Vector3 lossyScale => p == null ? localScale : Vector3.Scale(p.lossyScale, localScale);
+		public Vector3 lossyScale => m_Parent == null ? localScale : Vector3.Scale(m_Parent.lossyScale, localScale);
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
 
@@ -38,8 +38,8 @@ namespace UnityEngine {
 
 		public void SetParent(Transform parent) => SetParent(parent, true);
 		public void SetParent(Transform parent, bool worldPositionStays) {
-			if (ReferenceEquals(parent, p)) return;
-			for (Transform t = parent; t != null; t = t.p)
+			if (ReferenceEquals(parent, m_Parent)) return;
+			for (Transform t = parent; t != null; t = t.m_Parent)
 				if (t == this) { Debug.LogError("Cannot parent a transform under its own child."); return; }
 			bool was = gameObject.activeInHierarchy;
 			Vector3 pos = position, scale = lossyScale;
@@ -48,14 +48,14 @@ namespace UnityEngine {
 			if (worldPositionStays) {
 				rotation = rot;
 				position = pos;
-				localScale = p == null ? scale : Div(scale, p.lossyScale);
+				localScale = m_Parent == null ? scale : Div(scale, m_Parent.lossyScale);
 			}
 			EngineStandIn.Changed(gameObject, was);
 		}
 
 		internal void Link(Transform parent) {
-			p?.children.Remove(this);
-			p = parent;
+			m_Parent?.children.Remove(this);
+			m_Parent = parent;
 			parent?.children.Add(this);
 		}
 
