@@ -14,12 +14,12 @@ namespace soltaLix.Builder {
 		void Start() {
 
 			if (!isBuilt) {
-				Build();
+				BuildNow();
 			}
 
 		}
 
-		public void Build() {
+		public void BuildNow() {
 
 			isBuilt	=	true;
 			TryBuild();

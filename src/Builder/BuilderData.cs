@@ -18,7 +18,7 @@ namespace soltaLix.Builder {
 		public void TryBuildBase() {
 
 			foreach (BuilderBase builder in GetComponentsInChildren<BuilderBase>(true)) {
-				builder.Build();
+				builder.BuildNow();
 			}
 
 		}
